@@ -110,6 +110,7 @@ namespace barracuda
 
 		private void timer1_Elapsed(object sender, System.Timers.ElapsedEventArgs e)
 		{
+			base.Dispose();
 		}
 	}
 }

@@ -1,4 +1,6 @@
+using System.Diagnostics;
 using System.Drawing;
+using System.Windows.Forms;
 using Xunit;
 
 namespace barracuda
@@ -41,6 +43,21 @@ namespace barracuda
 		{
 			Assert.NotEqual(0, Program.Main(new string[] { "share", "host.png", "secret.png" }));
 			Assert.NotEqual(0, Program.Main(new string[] { "hide", "host.png", "secret.png", "share.png" }));
+		}
+
+		[Fact]
+		public void checkWindowClosesByItsTimer()
+		{
+			CheckWindow window = new CheckWindow(new Bitmap(9, 9), "test");
+			// Closes a window that stays open, so that the test fails instead of hanging.
+			Timer guard = new Timer();
+			guard.Interval = 10000;
+			guard.Tick += delegate { window.Dispose(); };
+			guard.Start();
+			Stopwatch watch = Stopwatch.StartNew();
+			Application.Run(window);
+			guard.Stop();
+			Assert.InRange(watch.ElapsedMilliseconds, 3900, 9000);
 		}
 	}
 }
