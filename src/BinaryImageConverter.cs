@@ -49,7 +49,9 @@ namespace barracuda
 					int[] blockSorted = this.sort(block);
 					// Goes from the t-th smallest value down to the smallest. Each pass whitens
 					// the first pixel holding that value, then blackens larger values and later
-					// equal ones. With t = 0 the block keeps its grey values.
+					// equal ones, unless the next pass looks for the same value. Pixels already
+					// made white or black are marked -1 in block, so no pass takes them again.
+					// With t = 0 the block keeps its grey values.
 					for (int u = t - 1; u >= 0; u--)
 					{
 						bool check = false;
@@ -57,14 +59,16 @@ namespace barracuda
 						{
 							for (int n = 0; n < 3; n++)
 							{
-								if ((image[i + m, j + n] == blockSorted[u]) && !check)
+								if ((block[m, n] == blockSorted[u]) && !check)
 								{	
 									image[i + m, j + n] = 0;    // Makes white
+									block[m, n] = -1;
 									check = true;
 								}
-								else if ((image[i + m, j + n] > blockSorted[u]) || ((check  && (image[i + m, j + n] == blockSorted[u]))))
+								else if ((block[m, n] > blockSorted[u]) || ((check  && (block[m, n] == blockSorted[u]) && (u == 0 || blockSorted[u - 1] < blockSorted[u]))))
 								{
 									image[i + m, j + n] = 1; // Makes black
+									block[m, n] = -1;
 								}								
 							}
 						}

@@ -40,7 +40,7 @@ namespace barracuda
                 for (int j = 0; j < s.getHeight(); j++)
                 {
                     bool pixel = sImage[i, j];
-                    if (!this.conforms(pixel, i, j, share1, share2))
+                    if (!this.conforms(pixel, i * 3, j * 3, share1, share2))
                     {
                         cont++;														// Just for testing. No other purpose.
                         // Each picture pixel owns the 3x3 share block starting at (3i, 3j). The
@@ -69,9 +69,9 @@ namespace barracuda
             bool[,] share1Matrix = share1.getImage();
             bool[,] share2Matrix = share2.getImage();
 
-            // A black picture pixel is checked against f and a white one against e, by counting
-            // the white pixels in the stacked block.
-            int f_or_e = (pixel == true) ? this.f : this.e;
+            // A black picture pixel needs 9 - f white pixels in the stacked block and a white one
+            // 9 - e, as in exchange.
+            int f_or_e = (pixel == true) ? 9 - this.f : 9 - this.e;
             block = getStackingResult(i, j, share1Matrix, share2Matrix);
 
             int countWhites = countWhitePixels(block);
@@ -184,11 +184,12 @@ namespace barracuda
             }
 
 
+            bool found = stop;
             stop = false;
 
             // The swap partner lies under a black share1 pixel, so it stays black in the stack
-            // whatever share2 holds. If no partner is found, nothing is swapped.
-            for (int k = 0; k < 3 && !stop; k++)
+            // whatever share2 holds. If no pixel to flip or no partner is found, nothing is swapped.
+            for (int k = 0; k < 3 && found && !stop; k++)
             {
                 for (int l = 0; l < 3 && !stop; l++)
                 {

@@ -49,9 +49,7 @@ namespace barracuda{
 			y=randomInteger(img.getHeight()-3*Height)%(img.getHeight());
 
 			while(!available){
-				// The comparison is strict, so the block must end before the last column and row.
-				// A corner exactly at width-3*Width is not accepted by this branch.
-				if((x+3*Width)<img.getWidth() && (y+3*Height)<img.getHeight()){
+				if((x+3*Width)<=img.getWidth() && (y+3*Height)<=img.getHeight()){
 					x0=x;
 					y0=y;
 					available=true;

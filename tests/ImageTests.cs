@@ -1,4 +1,5 @@
 using System.Drawing;
+using System.Threading;
 using Xunit;
 
 namespace barracuda
@@ -75,6 +76,14 @@ namespace barracuda
 			Assert.Equal(values[9, 13], cut[5, 8]);
 			Assert.Equal(4, generator.getX_coord());
 			Assert.Equal(5, generator.getY_coord());
+
+			// A picture of exactly three times the size leaves only the corner 0, 0.
+			Thread exact = new Thread(delegate() { generator.getSubImage(2, 3, new GrayScaleImage(numbered(6, 9))); });
+			exact.IsBackground = true;
+			exact.Start();
+			Assert.True(exact.Join(5000));
+			Assert.Equal(0, generator.getX_coord());
+			Assert.Equal(0, generator.getY_coord());
 		}
 
 		[Fact]
@@ -84,6 +93,41 @@ namespace barracuda
 			bool[,] binary = new BinaryImageConverter(3).convertGrayScaleImageToBinaryImage(new GrayScaleImage(values)).getImage();
 			Assert.Equal(new bool[,] { { true, false, true }, { false, true, true }, { true, false, true },
 				{ true, false, true }, { false, true, false }, { true, true, true } }, binary);
+
+			// A grey 0 after a pixel already made white, and a value held twice among the t smallest.
+			values = new int[,] { { 5, 9, 9 }, { 0, 9, 9 }, { 9, 9, 9 }, { 7, 7, 9 }, { 9, 9, 9 }, { 9, 9, 9 } };
+			binary = new BinaryImageConverter(2).convertGrayScaleImageToBinaryImage(new GrayScaleImage(values)).getImage();
+			Assert.Equal(new bool[,] { { false, true, true }, { false, true, true }, { true, true, true },
+				{ false, false, true }, { true, true, true }, { true, true, true } }, binary);
+		}
+
+		/// <summary>Columns of a binary picture, '#' for black.</summary>
+		private static bool[,] columns(params string[] cols)
+		{
+			bool[,] image = new bool[cols.Length, cols[0].Length];
+			for (int i = 0; i < cols.Length; i++)
+				for (int j = 0; j < cols[0].Length; j++)
+					image[i, j] = cols[i][j] == '#';
+			return image;
+		}
+
+		[Fact]
+		public void exchangerSwapsShare2PixelsWithinEachBlockToMeetItsTarget()
+		{
+			// Three white picture pixels with e = 5 need 4 white pixels in each stacked block.
+			// Blocks 0 and 2 stack to 5 whites; block 1 stacks to 3 and has no share2 pixel to swap.
+			bool[,] s1 = columns(".##", "...", "...", "###", ".##", "..#", ".##", "...", "...");
+			bool[,] s2 = columns("##.", "#..", "...", "...", "...", "...", "##.", "#..", "...");
+			BinaryImage share2 = new BinaryImage(s2);
+			new ColorPixelExchanger(5, 8).adjust(new BinaryImage(new bool[3, 1]), new BinaryImage(s1), ref share2);
+
+			bool[,] stacked = new bool[9, 3];
+			for (int i = 0; i < 9; i++)
+				for (int j = 0; j < 3; j++)
+					stacked[i, j] = s1[i, j] || share2.getImage()[i, j];
+			Assert.Equal(4, whites(stacked, 0, 0));
+			Assert.Equal(3, whites(stacked, 3, 0));
+			Assert.Equal(4, whites(stacked, 6, 0));
 		}
 
 		[Fact]
