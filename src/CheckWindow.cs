@@ -36,6 +36,7 @@ namespace barracuda
 		{
 			if ( disposing )
 			{
+				timer1.Dispose();
 				if (components != null) 
 				{
 					components.Dispose();

@@ -46,8 +46,7 @@ namespace barracuda{
 			int[,] scrambled=new int[dim_y,dim_x];
 			int new_x,new_y;
 
-			// If sequence is 0 the loop never runs and the result is an all-zero image of the same
-			// size.
+			// If sequence is 0 the loop never runs and the picture is returned unchanged.
 			for(int n=0;n<sequence;n++){
 				for(int i=0;i<dim_y;i++){
 					for(int j=0;j<dim_x;j++){
@@ -64,7 +63,7 @@ namespace barracuda{
 				original=(int[,])scrambled.Clone();
 			}
 		
-			return new GrayScaleImage(scrambled);
+			return new GrayScaleImage(original);
 		
 		}
 	}

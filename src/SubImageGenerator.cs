@@ -8,6 +8,7 @@ namespace barracuda{
 	public class SubImageGenerator{
 		private int x_coord;
 		private int y_coord;
+		private System.Random rng=new System.Random();
 	
 		/*
 		 
@@ -113,9 +114,8 @@ namespace barracuda{
 		 -- 
 		*/
 		private int randomInteger(int max){
-			// A fresh generator is created on every call. Its seed is not carried over between
-			// calls.
-			System.Random rng=new System.Random();
+			// One generator serves all calls, so x and y do not come from identically seeded
+			// generators.
 			return rng.Next(max);
 		}
 
