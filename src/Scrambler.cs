@@ -32,10 +32,9 @@ namespace barracuda{
 			
 
 
-			// Height goes into dim_x and width into dim_y, so the first array index runs over the
-			// width.
-			int dim_x=img.getHeight();
-			int dim_y=img.getWidth();
+			// The first array index runs over the width.
+			int height=img.getHeight();
+			int width=img.getWidth();
 			
 			// this part is for applying the torus automorphism
 			// this is equivalent to the modular representation of Arnold's cat map.
@@ -43,18 +42,18 @@ namespace barracuda{
 			int[,] original=(int[,])img.getImage().Clone();
 			// The same buffer is reused every round. It is fully rewritten only when each target
 			// cell is hit by some source pixel.
-			int[,] scrambled=new int[dim_y,dim_x];
+			int[,] scrambled=new int[width,height];
 			int new_x,new_y;
 
 			// If sequence is 0 the loop never runs and the picture is returned unchanged.
 			for(int n=0;n<sequence;n++){
-				for(int i=0;i<dim_y;i++){
-					for(int j=0;j<dim_x;j++){
-						new_x=(i+j)%dim_y;
+				for(int i=0;i<width;i++){
+					for(int j=0;j<height;j++){
+						new_x=(i+j)%width;
 						// The map matrix is [[1,1],[key,key+1]], whose determinant is 1. On a
 						// square image each pixel therefore lands on a distinct cell. For example,
 						// with key=1 on a 5x5 image, (1,2) goes to (3, (1+4)%5) = (3,0).
-						new_y=(key*i+(key+1)*j)%dim_x;
+						new_y=(key*i+(key+1)*j)%height;
 						scrambled[new_x,new_y]=original[i,j];
 					}
 				}
