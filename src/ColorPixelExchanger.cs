@@ -58,32 +58,29 @@ namespace barracuda
 
         /// <summary>Checks if stacking result conforms to e and f requirements.</summary>
         /// <param name="pixel">True means s pixel(i,j) is black. False means s pixel(i,j) is white. </param>
-        /// <param name="i">Block's vertical position in matrix.</param>
-        /// <param name="j">Block's horizontal position in matrix.</param>
+        /// <param name="i">Block's horizontal position in matrix.</param>
+        /// <param name="j">Block's vertical position in matrix.</param>
         /// <param name="share1">BinaryImage containing the first share already met requirements.</param>
         /// <param name="share2">BinaryImage containing the second share. Pixel exchanging may be done.</param>
         private bool conforms(bool pixel, int i, int j, BinaryImage share1, BinaryImage share2)
         {
-            bool[,] block = new bool[3, 3];
-
             bool[,] share1Matrix = share1.getImage();
             bool[,] share2Matrix = share2.getImage();
 
             // A black picture pixel needs 9 - f white pixels in the stacked block and a white one
             // 9 - e, as in exchange.
-            int f_or_e = (pixel == true) ? 9 - this.f : 9 - this.e;
-            block = getStackingResult(i, j, share1Matrix, share2Matrix);
+            int whitesNeeded = (pixel == true) ? 9 - this.f : 9 - this.e;
+            bool[,] block = getStackingResult(i, j, share1Matrix, share2Matrix);
 
-            int countWhites = countWhitePixels(block);
-            return (f_or_e == countWhites);
+            return (whitesNeeded == countWhitePixels(block));
 
         }
 
 
 
         /// <summary>Gets the result of stacking both shares together.</summary>
-        /// <param name="i">Block's vertical position in matrix.</param>
-        /// <param name="j">Block's horizontal position in matrix.</param>
+        /// <param name="i">Block's horizontal position in matrix.</param>
+        /// <param name="j">Block's vertical position in matrix.</param>
         /// <param name="s1">Share1 image.</param>
         /// <param name="s2">Share2 image. Pixel exchanging may be done.</param>
         private bool[,] getStackingResult(int i, int j, bool[,] s1, bool[,] s2)
@@ -105,8 +102,8 @@ namespace barracuda
 
         /// <summary>Exchanges pixels to fit e and f requirements.</summary>
         /// <param name="pixel">Picture's pixel boolean color.</param>
-        /// <param name="i">Block's vertical position in matrix.</param>
-        /// <param name="j">Block's horizontal position in matrix.</param>
+        /// <param name="i">Block's horizontal position in matrix.</param>
+        /// <param name="j">Block's vertical position in matrix.</param>
         /// <param name="s1">Share1 image matrix.</param>
         /// <param name="s2">Share2 image matrix. Pixel exchanging will be done.</param>
         private void exchange(bool pixel, int i, int j, bool[,] s1, ref bool[,] s2)
@@ -114,13 +111,13 @@ namespace barracuda
             bool[,] block;
             // Target white count is 9 - f for a black pixel and 9 - e for a white one. For
             // example, f = 6 gives 3.
-            int f_or_e = (pixel == true) ? 9 - this.f : 9 - this.e;
+            int whitesNeeded = (pixel == true) ? 9 - this.f : 9 - this.e;
             block = getStackingResult(i, j, s1, s2);
 
             int z = 0;
             // Each search changes the stacked white count by at most one, and each loop runs at
             // most twice. A block that needs a larger change stays off target.
-            while (countWhitePixels(block) > f_or_e && z < 2)
+            while (countWhitePixels(block) > whitesNeeded && z < 2)
             {
                 this.search(true, i, j, s1, ref s2);
                 block = getStackingResult(i, j, s1, s2);
@@ -128,7 +125,7 @@ namespace barracuda
             }
 
             z = 0;
-            while (countWhitePixels(block) < f_or_e && z < 2)
+            while (countWhitePixels(block) < whitesNeeded && z < 2)
             {
                 this.search(false, i, j, s1, ref s2);
                 block = getStackingResult(i, j, s1, s2);
@@ -141,8 +138,8 @@ namespace barracuda
 
         /// <summary>Moves a share2 pixel to complete a requirement.</summary>
         /// <param name="pixel">Right pixel: black or white?</param>
-        /// <param name="i">Block's vertical position in matrix.</param>
-        /// <param name="j">Block's horizontal position in matrix.</param>
+        /// <param name="i">Block's horizontal position in matrix.</param>
+        /// <param name="j">Block's vertical position in matrix.</param>
         /// <param name="s1">Share1 image matrix.</param>
         /// <param name="s2">Share2 image matrix. Pixel exchanging will be done.</param>
         private void search(bool pixel, int i, int j, bool[,] s1, ref bool[,] s2)
