@@ -63,7 +63,7 @@ namespace barracuda
 				for (int j = 0; j < image.GetLength(1); j++) 
 				{
 					// Only the value 1 becomes black. 0 and every other value become white.
-					this.image[i, j] = ((image[i, j] == 1) ? true : false);
+					this.image[i, j] = (image[i, j] == 1);
 				}
 			
 			}

@@ -75,8 +75,7 @@ namespace barracuda
 					}
 				}
 			}
-			BinaryImage binImg = new BinaryImage(image);	
-			return binImg;
+			return new BinaryImage(image);
 
 		}
 		

@@ -65,8 +65,7 @@ namespace barracuda{
 				}
 			}
 
-			BinaryImage minim=new BinaryImage(extendedImage);
-			return minim;
+			return new BinaryImage(extendedImage);
 		}
 
 		/*

@@ -77,8 +77,7 @@ namespace barracuda{
 					returnval[i,j]=img_val[x0+i,y0+j];
 				}
 			}	
-			GrayScaleImage grimg=new GrayScaleImage(returnval);
-			return grimg;
+			return new GrayScaleImage(returnval);
 
 
 		}
@@ -101,8 +100,7 @@ namespace barracuda{
 					returnval[i,j]=img_val[x0+i,y0+j];
 				}
 			}
-			GrayScaleImage grimg=new GrayScaleImage(returnval);
-			return grimg;
+			return new GrayScaleImage(returnval);
 
 
 		}
