@@ -54,18 +54,18 @@ namespace barracuda
 					// With t = 0 the block keeps its grey values.
 					for (int u = t - 1; u >= 0; u--)
 					{
-						bool check = false;
+						bool whitened = false;
 						for (int m = 0; m < 3; m++)
 						{
 							for (int n = 0; n < 3; n++)
 							{
-								if ((block[m, n] == blockSorted[u]) && !check)
+								if ((block[m, n] == blockSorted[u]) && !whitened)
 								{	
 									image[i + m, j + n] = 0;    // Makes white
 									block[m, n] = -1;
-									check = true;
+									whitened = true;
 								}
-								else if ((block[m, n] > blockSorted[u]) || ((check  && (block[m, n] == blockSorted[u]) && (u == 0 || blockSorted[u - 1] < blockSorted[u]))))
+								else if ((block[m, n] > blockSorted[u]) || ((whitened  && (block[m, n] == blockSorted[u]) && (u == 0 || blockSorted[u - 1] < blockSorted[u]))))
 								{
 									image[i + m, j + n] = 1; // Makes black
 									block[m, n] = -1;

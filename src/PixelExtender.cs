@@ -113,7 +113,7 @@ namespace barracuda{
 		private bool[,] getRandomBlock(int param){
 			// The row index is 8-param, so param must lie in 1..8 or the table lookup throws. For
 			// example, param 7 selects row 1 and param 3 selects row 5.
-			int n1=9-param-1;
+			int row=9-param-1;
 			// Next() is never negative, so n is always 0, 1 or 2. This picks one of three
 			// candidate blocks.
 			int n=randomInteger()%3;
@@ -347,7 +347,7 @@ namespace barracuda{
 				for(int j=0;j<3;j++){
 					// Columns 3n to 3n+2 of the chosen row form candidate n. With n=2, block
 					// column j reads index 6+j.
-					chosenBlock[i,j]=array[n1,i,3*n+j];
+					chosenBlock[i,j]=array[row,i,3*n+j];
 				}
 			}
 
